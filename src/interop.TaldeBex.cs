@@ -180,8 +180,46 @@ namespace TaldeBex {
 				}
 			}
 		}
+		event _IIRFBViewerEvents_OnTerminateSessionEventHandler _IIRFBViewerEvents_Event.OnTerminateSession {
+			add {
+				this.add_OnTerminateSession(value);
+			}
+			remove {
+				this.remove_OnTerminateSession(value);
+			}
+		}
+		event _IIRFBViewerEvents_OnStartSessionEventHandler _IIRFBViewerEvents_Event.OnStartSession {
+			add {
+				this.add_OnStartSession(value);
+			}
+			remove {
+				this.remove_OnStartSession(value);
+			}
+		}
 		public _IIRFBViewerEvents_EventProvider(object container) {
 			m_ConnectionPointContainer = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(container));
+		}
+		public void Finalize() {
+			lock (this) {
+				if ((m_ConnectionPoint != null)) {
+					int count;
+					count = m_aEventSinkHelpers.Count;
+					int index;
+					index = 0;
+					if ((0 < count)) {
+						do {
+							_IIRFBViewerEvents_SinkHelper tmpSink;
+							tmpSink = ((_IIRFBViewerEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+							m_ConnectionPoint.Unadvise(tmpSink.m_dwCookie);
+							index = (index + 1);
+						}
+						while ((index < count));
+					}
+					global::System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
 		}
 		/// <summary>
 		/// Finalize runs the cleanup, then SuppressFinalize stops the runtime from running it a
@@ -213,6 +251,11 @@ namespace TaldeBex {
 		void Refresh();
 	}
 	[global::System.Runtime.InteropServices.ComImport()]
+	[global::System.Runtime.InteropServices.Guid("89CE350D-159E-4B57-ACF7-DC3338EE9888")]
+	[global::System.Runtime.InteropServices.CoClass(typeof(IRFBViewerClass))]
+	public interface IRFBViewer : IIRFBViewer, _IIRFBViewerEvents_Event {
+	}
+	[global::System.Runtime.InteropServices.ComImport()]
 	[global::System.Runtime.InteropServices.TypeLibType(global::System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate | global::System.Runtime.InteropServices.TypeLibTypeFlags.FControl)]
 	[global::System.Runtime.InteropServices.ClassInterface(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
 	[global::System.Runtime.InteropServices.ComSourceInterfaces("TaldeBex._IIRFBViewerEvents\0\0")]
@@ -230,6 +273,8 @@ namespace TaldeBex {
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[global::System.Runtime.InteropServices.DispId(24)]
 		public virtual extern void Refresh();
+		public virtual extern event _IIRFBViewerEvents_OnTerminateSessionEventHandler OnTerminateSession;
+		public virtual extern event _IIRFBViewerEvents_OnStartSessionEventHandler OnStartSession;
 	}
 	/// <summary>
 	/// An IDispatch-only interface, so events arrive through Invoke by DispId. OnTerminateSession
@@ -255,6 +300,12 @@ namespace TaldeBex {
 	public delegate void _IIRFBViewerEvents_OnStartSessionEventHandler();
 	[global::System.Runtime.InteropServices.ComVisible(false)]
 	public delegate void _IIRFBViewerEvents_OnTerminateSessionEventHandler();
+	[global::System.Runtime.InteropServices.ComEventInterface(typeof(_IIRFBViewerEvents), typeof(_IIRFBViewerEvents_EventProvider))]
+	[global::System.Runtime.InteropServices.ComVisible(false)]
+	public interface _IIRFBViewerEvents_Event {
+		event _IIRFBViewerEvents_OnTerminateSessionEventHandler OnTerminateSession;
+		event _IIRFBViewerEvents_OnStartSessionEventHandler OnStartSession;
+	}
     public enum _teColorLevel {
         te8Colors = 0,
         te64Colors = 1,
