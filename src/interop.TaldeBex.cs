@@ -51,23 +51,7 @@ namespace TaldeBex {
         private void Init() {
             global::System.Runtime.InteropServices.ComTypes.IConnectionPoint tmpConnectionPoint = null;
             global::System.Guid tmpIID;
-            tmpIID = new global::System.Guid(new byte[] {
-                        244,
-                        150,
-                        3,
-                        55,
-                        129,
-                        66,
-                        156,
-                        64,
-                        177,
-                        110,
-                        79,
-                        92,
-                        139,
-                        214,
-                        228,
-                        241});
+            tmpIID = typeof(_IIRFBViewerEvents).GUID;
 			m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
 			m_ConnectionPoint = tmpConnectionPoint;
 			m_aEventSinkHelpers = new global::System.Collections.ArrayList();
