@@ -49,11 +49,9 @@ namespace TaldeBex {
         /// This is why every add checks m_ConnectionPoint for null first.
         /// </summary>
         private void Init() {
-            global::System.Runtime.InteropServices.ComTypes.IConnectionPoint tmpConnectionPoint = null;
             global::System.Guid tmpIID;
             tmpIID = typeof(_IIRFBViewerEvents).GUID;
-			m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
-			m_ConnectionPoint = tmpConnectionPoint;
+			m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID, out m_ConnectionPoint);
 			m_aEventSinkHelpers = new global::System.Collections.ArrayList();
 		}
 		public void add_OnTerminateSession(_IIRFBViewerEvents_OnTerminateSessionEventHandler value) {
@@ -63,11 +61,9 @@ namespace TaldeBex {
 				}
 				_IIRFBViewerEvents_SinkHelper tmpSink;
 				tmpSink = new _IIRFBViewerEvents_SinkHelper();
-				int cookie;
 				// Advise runs before the sink is stored. If Advise throws, the list never holds a
 				// sink without a valid cookie.
-				m_ConnectionPoint.Advise(tmpSink, out cookie);
-				tmpSink.m_dwCookie = cookie;
+				m_ConnectionPoint.Advise(tmpSink, out tmpSink.m_dwCookie);
 				tmpSink.m_OnTerminateSessionDelegate = value;
 				// Adding the same handler twice advises two sinks. Each later remove detaches only
 				// one of them.
@@ -125,9 +121,7 @@ namespace TaldeBex {
 				}
 				_IIRFBViewerEvents_SinkHelper tmpSink;
 				tmpSink = new _IIRFBViewerEvents_SinkHelper();
-				int cookie;
-				m_ConnectionPoint.Advise(tmpSink, out cookie);
-				tmpSink.m_dwCookie = cookie;
+				m_ConnectionPoint.Advise(tmpSink, out tmpSink.m_dwCookie);
 				tmpSink.m_OnStartSessionDelegate = value;
 				m_aEventSinkHelpers.Add(tmpSink);
 			}
